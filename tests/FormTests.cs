@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using MathDrills;
 using Xunit;
 
 namespace MathDrills.Tests
