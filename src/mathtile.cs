@@ -38,6 +38,7 @@ namespace MathDrills
 			remainderNumber = 0;
 			fractionalResult = 0f;
 			operation = MathOp.Addition;
+			opString = " + ";
 		}
 
 

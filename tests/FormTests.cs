@@ -221,8 +221,10 @@ namespace MathDrills.Tests
 		}
 
 		[Fact]
-		public void DivisionAnswerShowsQuotientRemainderAndFractionAndZeroDivisorIsRefused()
+		public void TileTextShowsOperatorAndDivisionAnswerAndRefusesZeroDivisor()
 		{
+			Assert.Equal("0 + 0", new MathTile().getInlineProblem());
+
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 			string answer = new MathTile(17, 5, MathOp.Division).getHtmlProblemWithAnswer();
 			Assert.StartsWith("&nbsp; &nbsp;3 R 2<br>&nbsp; &nbsp;3.40<br>5", answer);
