@@ -565,12 +565,12 @@ free to make a donation. Just click the donations link. Thank you!</p>";
 			int numProblems = (int) numNumProb.Value;
 			int timeLimit = (int) numTimeLimit.Value;
 			// This is the number of problems per table row. Division uses 8 per row.
-			int tileCount = 10;
+			int tilesPerRow = 10;
 			string hackyFileName = "mathdrill.htm";
 			bool generateAnswers = cbxAnswers.Checked;
 
 			if (rbtnDivision.Checked)
-				tileCount = 8;
+				tilesPerRow = 8;
 			
 			//
 			// clear output buffers
@@ -621,9 +621,9 @@ free to make a donation. Just click the donations link. Thank you!</p>";
 					probSection += "<td align=\"right\" nowrap>" + aTile.getHtmlProblemWithAnswer() + "</td>";
 				}
 
-				// A row closes after every tileCount problems. For example, 100 division problems
+				// A row closes after every tilesPerRow problems. For example, 100 division problems
 				// give 12 rows of 8 and a last row of 4.
-				if (((i + 1) % tileCount) == 0)
+				if (((i + 1) % tilesPerRow) == 0)
 				{
 					rtbxOutput.AppendText("</tr>\n<tr>");
 					htmlPage += "</tr>\n<tr>";
