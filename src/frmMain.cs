@@ -560,7 +560,7 @@ free to make a donation. Just click the donations link. Thank you!</p>";
 		public void WriteTiles()
 		{
 			string htmlProblem;
-			string probSection = "";
+			string answerSection = "";
             string htmlPage;
 			int numProblems = (int) numNumProb.Value;
 			int timeLimit = (int) numTimeLimit.Value;
@@ -593,7 +593,7 @@ free to make a donation. Just click the donations link. Thank you!</p>";
 			//
 			if (generateAnswers)
 			{
-				probSection = "<center>\n<h4>Math Drills: Answer Sheet</h4>\n" +
+				answerSection = "<center>\n<h4>Math Drills: Answer Sheet</h4>\n" +
 					"<table cellpadding=15 cellspacing=2 border=0>\n<tr>";
 			}
 
@@ -618,7 +618,7 @@ free to make a donation. Just click the donations link. Thank you!</p>";
 				htmlPage += htmlProblem;
 				if (generateAnswers)
 				{
-					probSection += "<td align=\"right\" nowrap>" + aTile.getHtmlProblemWithAnswer() + "</td>";
+					answerSection += "<td align=\"right\" nowrap>" + aTile.getHtmlProblemWithAnswer() + "</td>";
 				}
 
 				// A row closes after every tilesPerRow problems. For example, 100 division problems
@@ -629,7 +629,7 @@ free to make a donation. Just click the donations link. Thank you!</p>";
 					htmlPage += "</tr>\n<tr>";
 					if (generateAnswers)
 					{
-						probSection += "</tr>\n<tr>";
+						answerSection += "</tr>\n<tr>";
 					}
 				}
 			}
@@ -640,7 +640,7 @@ free to make a donation. Just click the donations link. Thank you!</p>";
             htmlPage += "</tr>\n</table>\n</center>";
 			if (generateAnswers)
 			{
-				probSection += "</tr>\n</table>\n</center>";
+				answerSection += "</tr>\n</table>\n</center>";
 			}
 
 			//
@@ -649,7 +649,7 @@ free to make a donation. Just click the donations link. Thank you!</p>";
 			if (generateAnswers)
             {
                 // The page break forces the answer sheet onto its own printed page.
-                body.innerHTML = htmlPage + "<br><p style=\"page-break-before: always\">\n" + probSection;
+                body.innerHTML = htmlPage + "<br><p style=\"page-break-before: always\">\n" + answerSection;
 			} else {
 				body.innerHTML = htmlPage;
 			}
