@@ -70,9 +70,9 @@ namespace MathDrills
 						// Integer division truncates: 17 / 5 gives 3 R 2.
 						resultNumber = theFirst / theSecond;
 						remainderNumber = theFirst % theSecond;
-						// Both operands are cast so the division is done in floating point. 17 / 5
+						// The first operand is cast so the division is done in floating point. 17 / 5
 						// gives 3.4, not 3.
-						fractionalResult = (float) theFirst / (float) theSecond;
+						fractionalResult = (float) theFirst / theSecond;
 					}
 					opString = " / ";
 					break;
@@ -123,9 +123,7 @@ namespace MathDrills
 
 		public string getInlineProblem()
 		{
-			string theProblem = firstNumber.ToString() + opString + secondNumber.ToString();
-
-			return theProblem;
+			return firstNumber.ToString() + opString + secondNumber.ToString();
 		}
 
 
